@@ -28,10 +28,11 @@ public class ModTests
         OptionsMenu1 menu = new OptionsMenu1(new Plugin());
         menu.Initialize();
 
-        OpCheckBox[] boxes = menu.Tabs.Single().items.OfType<OpCheckBox>().ToArray();
+        UIelement[] items = menu.Tabs.Single().items.ToArray();
+        OpCheckBox[] boxes = items.OfType<OpCheckBox>().ToArray();
         Assert.Equal(6, boxes.Select(box => box.cfgEntry).Distinct().Count());
         Assert.All(boxes, box => Assert.True(box.cfgEntry.Value));
-        Assert.Equal("Confirm", menu.Tabs[0].items.OfType<OpHoldButton>().Single().text);
+        Assert.Equal("Confirm", items.OfType<OpHoldButton>().Single().text);
     }
 
     [Fact]
