@@ -1,5 +1,4 @@
 using Menu.Remix.MixedUI;
-using RWCustom;
 using System;
 using System.IO;
 using UnityEngine;

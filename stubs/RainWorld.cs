@@ -1,5 +1,5 @@
-// Stand-in for the game: its mods init with the hooks that mods add to it, the registry of mod
-// options pages, and the RWCustom namespace.
+// Stand-in for the game: its mods init with the hooks that mods add to it, and the registry of mod
+// options pages.
 using Menu.Remix.MixedUI;
 using System.Collections.Generic;
 
@@ -51,12 +51,5 @@ public static class MachineConnector
     {
         registered.TryGetValue(modID, out OptionInterface oi);
         return oi;
-    }
-}
-
-namespace RWCustom
-{
-    public static class Custom
-    {
     }
 }
