@@ -162,7 +162,6 @@ public class OptionsMenu1 : OptionInterface
         TextToFileGW.Close();
 
     }
-    private string line;
 
     /// <summary>
     /// Each block must start with [MERGE] and end with [ENDMERGE]; its lines map a room to its
