@@ -61,13 +61,13 @@ public class OptionsMenu1 : OptionInterface
             new OpCheckBox(this.SilentConstruct, new Vector2(390f, 380f)),
             new OpLabel(335f, 410f, "Silent Construct", true),
 
-            this.defaultbuttons = new OpHoldButton(new Vector2(10f, 10f), new Vector2(60f, 30f), "Confirm", 5f)
+            this.confirmButton = new OpHoldButton(new Vector2(10f, 10f), new Vector2(60f, 30f), "Confirm", 5f)
 
         };
 
         // Files are written only when the hold on Confirm completes; toggling a checkbox alone
         // changes no file.
-        this.defaultbuttons.OnPressDone += new OnSignalHandler(this.ButtonPressed);
+        this.confirmButton.OnPressDone += new OnSignalHandler(this.ButtonPressed);
 
         mainTab.AddItems(mainTabUIelements);
     }
@@ -77,7 +77,7 @@ public class OptionsMenu1 : OptionInterface
     public Configurable<bool> IndustrialComplex;
     public Configurable<bool> GarbageWastes;
     public Configurable<bool> SilentConstruct;
-    public OpHoldButton defaultbuttons;
+    public OpHoldButton confirmButton;
 
 
     private void ButtonPressed(UIfocusable trigger)

@@ -52,12 +52,12 @@ public class ModTests
         Func<string, string> written = area => File.ReadAllText(Path.Combine(mod, "modify/world", area, "world_" + area + ".txt"));
         Func<string, string> block = area => File.ReadAllText(Path.Combine(shipped, "modify/world", area, "world_" + area + ".txt"));
 
-        menu.defaultbuttons.CompleteHold();
+        menu.confirmButton.CompleteHold();
         Assert.All(Areas, area => Assert.Equal(block(area), written(area)));
 
         menu.Shoreline.Value = false;
         menu.SilentConstruct.Value = false;
-        menu.defaultbuttons.CompleteHold();
+        menu.confirmButton.CompleteHold();
         Assert.Equal(" " + Environment.NewLine, written("sl"));
         Assert.Equal("", written("cl"));
         Assert.Equal(block("gw"), written("gw"));
