@@ -33,7 +33,7 @@ public class OptionsMenu1 : OptionInterface
     {
 
         OpTab mainTab = new OpTab(this, "TABNAME");
-        base.Tabs = new OpTab[]{
+        this.Tabs = new OpTab[]{
             mainTab
         };
 
@@ -41,7 +41,7 @@ public class OptionsMenu1 : OptionInterface
         // the pair on screen.
         UIelement[] mainTabUIelements = new UIelement[]
         {
-            new OpLabel(10f, 550f, ("Frozen Waters Options"), true),
+            new OpLabel(10f, 550f, "Frozen Waters Options", true),
 
             new OpCheckBox(this.Shoreline, new Vector2(15f, 460f)),
             new OpLabel(0f, 490f, "Shoreline", true),
@@ -49,7 +49,7 @@ public class OptionsMenu1 : OptionInterface
             new OpCheckBox(this.GarbageWastes, new Vector2(170f, 460f)),
             new OpLabel(104f, 490f, "Garbage Waste", true),
 
-            new OpCheckBox(this.FarmArrays, new Vector2(310f, 460)),
+            new OpCheckBox(this.FarmArrays, new Vector2(310f, 460f)),
             new OpLabel(270f, 490f, "Farm Arrays", true),
 
             new OpCheckBox(this.IndustrialComplex, new Vector2(490f, 460f)),
@@ -67,7 +67,7 @@ public class OptionsMenu1 : OptionInterface
 
         // Files are written only when the hold on Confirm completes; toggling a checkbox alone
         // changes no file.
-        this.confirmButton.OnPressDone += new OnSignalHandler(this.ButtonPressed);
+        this.confirmButton.OnPressDone += this.ButtonPressed;
 
         mainTab.AddItems(mainTabUIelements);
     }
